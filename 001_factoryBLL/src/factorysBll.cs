@@ -57,8 +57,7 @@ namespace factory.BLL
         {
             // A static method cannot reach the instance field fDal, so each call builds its own
             // data-layer object.
-            factoryDal fDal = new factoryDal();
-            return fDal.UpdateFactory(f);
+            return new factoryDal().UpdateFactory(f);
         
         }
         #endregion

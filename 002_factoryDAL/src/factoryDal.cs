@@ -126,8 +126,7 @@ namespace factory.DAL
             };
 
 
-                object obj = SqlliteHelper.ExecuteScalar(sql, ps);
-                return obj;
+                return SqlliteHelper.ExecuteScalar(sql, ps);
                
                
                
@@ -186,8 +185,7 @@ namespace factory.DAL
            {
                foreach (DataRow dr in dt.Rows)
                {
-                   factorys obj = RowTofactorys(dr);
-                   Flist.Add(obj);
+                   Flist.Add(RowTofactorys(dr));
                }
            }
            return Flist;
