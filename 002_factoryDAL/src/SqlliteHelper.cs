@@ -10,7 +10,7 @@ namespace factory.DAL
        /// Read once, when the class is first used. If "conStr" is missing from the config, the
        /// first call fails with a TypeInitializationException.
        /// </summary>
-       static readonly string str = ConfigurationManager.ConnectionStrings["conStr"].ConnectionString;
+       static readonly string connectionString = ConfigurationManager.ConnectionStrings["conStr"].ConnectionString;
        /// <summary>
        /// 执行增删改
        /// </summary>
@@ -21,7 +21,7 @@ namespace factory.DAL
        {
            try
            {
-               using (SQLiteConnection conn = new SQLiteConnection(str))
+               using (SQLiteConnection conn = new SQLiteConnection(connectionString))
                {
                    using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
                    {
@@ -55,7 +55,7 @@ namespace factory.DAL
        {
            try
            {
-               using (SQLiteConnection conn = new SQLiteConnection(str))
+               using (SQLiteConnection conn = new SQLiteConnection(connectionString))
                {
                    using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
                    {
@@ -80,7 +80,7 @@ namespace factory.DAL
        {
            // The connection is not in a using block because it must stay open after the method
            // returns, until the reader is closed.
-           SQLiteConnection conn = new SQLiteConnection(str);
+           SQLiteConnection conn = new SQLiteConnection(connectionString);
            try
            {
                using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
@@ -123,7 +123,7 @@ namespace factory.DAL
            try
            {
                DataTable dt = new DataTable();
-               using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(sql, str))
+               using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(sql, connectionString))
                {
                    if (ps != null)
                    {
